@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class CameraMove : MonoBehaviour {
+
+    public float rotationSpeed;
+
+
+
+    // Start is called before the first frame update
+    void Start () {
+
+    }
+
+    // Update is called once per frame
+    void FixedUpdate () {
+        float rotation = Input.GetAxis ("Mouse X") * rotationSpeed;
+        rotation *= Time.deltaTime;
+        // Rotating in world space keeps the turn around the global up axis, even if the camera's
+        // parent is tilted.
+        transform.Rotate (0, rotation, 0, Space.World);
+    }
+}
