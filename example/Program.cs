@@ -26,10 +26,10 @@ public static class Program {
 
     static void BuildTest () {
         var player = new GameObject ("Player", new Rigidbody (), new AudioSource (), new Player {
-            speed = 10, rotationSpeed = 100, jumpHght = 8, grav = -20, jumpSound = new AudioClip ("jump"),
+            speed = 10, rotationSpeed = 2, jumpHght = 8, grav = -20, jumpSound = new AudioClip ("jump"),
             landSound = new AudioClip ("land"), deathSound = new AudioClip ("death")
         });
-        new GameObject ("MainCamera", new Camera (), new CameraMove { rotationSpeed = 100 }).transform.parent = player.transform;
+        new GameObject ("MainCamera", new Camera (), new CameraMove { rotationSpeed = 2 }).transform.parent = player.transform;
         new GameObject ("Ground");
         var wave = new GameObject ("Wave", new Wave { waveSpeed = 0.1f });
         GameObject.live.Remove (wave);

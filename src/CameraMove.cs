@@ -12,9 +12,8 @@ public class CameraMove : MonoBehaviour {
     }
 
     // Update is called once per frame
-    void FixedUpdate () {
+    void Update () {
         float rotation = Input.GetAxis ("Mouse X") * rotationSpeed;
-        rotation *= Time.deltaTime;
         // Rotating in world space keeps the turn around the global up axis, even if the camera's
         // parent is tilted.
         transform.Rotate (0, rotation, 0, Space.World);

@@ -28,12 +28,9 @@ public class Player : MonoBehaviour {
 
         float verticalMovement = Input.GetAxisRaw ("Vertical") * speed;
         float horizontalMovement = Input.GetAxisRaw ("Horizontal") * speed;
-        float rotation = Input.GetAxisRaw ("Mouse X") * rotationSpeed;
         verticalMovement *= Time.deltaTime;
         horizontalMovement *= Time.deltaTime;
-        rotation *= Time.deltaTime;
 
-        transform.Rotate (0, rotation, 0);
         // Relative force follows the player's current facing, so turning also changes which way
         // the movement keys push.
         rb.AddRelativeForce (0, 0, verticalMovement, ForceMode.Impulse); //raw can fix movement speed 
@@ -43,6 +40,8 @@ public class Player : MonoBehaviour {
     }
 
     void Update () {
+        float rotation = Input.GetAxisRaw ("Mouse X") * rotationSpeed;
+        transform.Rotate (0, rotation, 0);
         // A jump is allowed only while the player is touching something. OnCollisionStay clears
         // the flag on any contact, not only the ground.
         if (Input.GetButtonDown ("Jump") && !jumping) {
