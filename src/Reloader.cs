@@ -16,7 +16,7 @@ public class Reloader : MonoBehaviour {
     void Update () {
         // A destroyed player reference converts to false, so this is true only after death while
         // this component is active.
-        if ((bool) player != isActiveAndEnabled) {
+        if (player != isActiveAndEnabled) {
             if (Input.GetButtonDown ("Submit")) {
 
                 SceneManager.LoadScene ("test");

@@ -23,7 +23,7 @@ public class Spawner : MonoBehaviour {
         GetComponent<AudioSource> ().PlayOneShot (waveSound);
         // Waves keep spawning after death, but only waves spawned while the player is alive add to
         // the score.
-        if ((bool) player == isActiveAndEnabled) {
+        if (player == isActiveAndEnabled) {
             waveCount += 1;
             ScoreCount ();
         }
